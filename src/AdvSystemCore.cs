@@ -1,0 +1,10 @@
+namespace CaltaDex.AdvSystem
+{
+    /// <summary>
+    /// アドベンチャーシステムの中核.
+    /// </summary>
+    public class AdvSystemCore
+    {
+        public DataBaseHolder DatabaseHolder { get; } = new DataBaseHolder();
+    }
+}

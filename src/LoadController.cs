@@ -1,0 +1,9 @@
+namespace CaltaDex.UI
+{
+    /// <summary>
+    /// ロードのページ.
+    /// </summary>
+    public class LoadController : SaveLoadBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CaltaDex.Component
+{
+    /// <summary>
+    /// 押し続けられるボタン.
+    /// </summary>
+    public class RepeatButtonController : ButtonController
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CaltaDex.UI
+{
+    /// <summary>
+    /// セーブのページ.
+    /// </summary>
+    public class SaveController : SaveLoadBase
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace CaltaDex.UI
+{
+    /// <summary>
+    /// 画面の基底.
+    /// </summary>
+    public class UIBaseObjectController : MonoBehaviour
+    {
+        protected virtual void OnDestroy()
+        {
+        }
+    }
+}
