@@ -24,7 +24,7 @@ namespace CaltaDex.UI
             Save,
             Load,
         }
-        private SaveLoadController.PageType pageType;
+        private PageType pageType;
         public int PageMax;
         private List<SaveLoadBase> saveloadController = new List<SaveLoadBase>();
         private Transform commonSystem;
@@ -181,8 +181,7 @@ namespace CaltaDex.UI
             int saveImageNum = saveImage.GetComponentsInChildren<ImageController>().Length;
             for (int i = 0; i < saveImageNum; i++)
             {
-                int imageNum = i + 1;
-                string imageName = "sl_bg_save_image" + imageNum;
+                string imageName = "sl_bg_save_image" + (i + 1);
                 ImageController imageController = saveImage.Find(imageName).GetComponent<ImageController>();
                 DBUtility.GetInstance().UISetupFromDB(imageController, LastDirectryName, imageName);
             }
@@ -190,8 +189,7 @@ namespace CaltaDex.UI
             int loadImageNum = loadImage.GetComponentsInChildren<ImageController>().Length;
             for (int i = 0; i < loadImageNum; i++)
             {
-                int imageNum = i + 1;
-                string imageName = "sl_bg_load_image" + imageNum;
+                string imageName = "sl_bg_load_image" + (i + 1);
                 ImageController imageController = loadImage.Find(imageName).GetComponent<ImageController>();
                 DBUtility.GetInstance().UISetupFromDB(imageController, LastDirectryName, imageName);
             }
@@ -291,7 +289,7 @@ namespace CaltaDex.UI
             List<string> buttonList = new List<string>();
             for (int i = 0; i < this.PageMax; i++)
             {
-                ToggleButtonController button = null;
+                ToggleButtonController button;
                 int buttonIndex = i + 1;
                 if (buttonIndex == this.PageMax)
                 {
@@ -306,11 +304,10 @@ namespace CaltaDex.UI
                 else
                 {
                     button = UIManager.Create<ToggleButtonController>(pageView.gameObject, "Panel" + buttonIndex);
-                    int num = buttonIndex;
                     button.onEnter.AddListener(
                         () =>
                         {
-                            ButtonSelect("sl_btn_pageno" + num);
+                            ButtonSelect("sl_btn_pageno" + buttonIndex);
                         });
                     buttonList.Add("sl_btn_pageno" + buttonIndex);
                 }
@@ -329,12 +326,8 @@ namespace CaltaDex.UI
         private void Init_PageView(int index)
         {
             int currentPage = saveloadController[index].GetCurrentPage();
-            FilePanelViewController _currentPageView = saveloadController[index].GetFilePanelViewList()[currentPage];
-            RadioButtonController pageView = this.pageView[index];
-            ToggleButtonController activePageView = pageView.GetActiveToggleComponent();
             // Whatever toggle is active is switched off before the controller's current page is
-            // switched on. currentPage must be a valid index into both the panel view list and the
-            // toggle list.
+            // switched on. currentPage must be a valid index into the toggle list.
             this.pageView[index].GetActiveToggleComponent().SetIsOn(false);
             this.pageView[index].ToggleButtonList[currentPage].SetIsOn(true);
         }
