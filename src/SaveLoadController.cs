@@ -74,29 +74,29 @@ namespace CaltaDex.UI
                     {
                         if (!StatusManager.isNotUserAction)
                         {
-                            GameObject data = GameObject.Find("AdventureSceneController");
-                            if (data == null)
+                            GameObject adventureScene = GameObject.Find("AdventureSceneController");
+                            if (adventureScene == null)
                             {
                                 return;
                             }
-                            Transform dataTransform = data.transform.Find("MessageWindowObject").Find("UIObject");
-                            dataTransform.gameObject.SetActive(true);
+                            Transform uiObject = adventureScene.transform.Find("MessageWindowObject").Find("UIObject");
+                            uiObject.gameObject.SetActive(true);
                             StatusManager.isShowMessageWindow = true;
                         }
                     });
             }
 
-            // Initialize assumes the scene type is Save or Load. Otherwise gameType stays -1 and
-            // the saveloadController[gameType] lookup below throws.
-            int gameType = -1;
+            // Initialize assumes the scene type is Save or Load. Otherwise tabIndex stays -1 and
+            // the saveloadController[tabIndex] lookup below throws.
+            int tabIndex = -1;
             if (SingletonMonoBehaviour<SceneManager>.Instance.GetSceneType() == SceneManager.TabType.Save)
             {
-                gameType = 0;
+                tabIndex = 0;
                 this.pageType = PageType.Save;
             }
             else if (SingletonMonoBehaviour<SceneManager>.Instance.GetSceneType() == SceneManager.TabType.Load)
             {
-                gameType = 1;
+                tabIndex = 1;
                 this.pageType = PageType.Load;
             }
 
@@ -106,9 +106,9 @@ namespace CaltaDex.UI
             // active here; they are only deactivated in the switch below.
             saveloadController.Add(GetComponentInChildren<SaveController>());
             saveloadController.Add(GetComponentInChildren<LoadController>());
-            foreach (var val in saveloadController)
+            foreach (var controller in saveloadController)
             {
-                val.Initialize();
+                controller.Initialize();
             }
             
             pageTab = commonSystem.Find("PageTab").GetComponent<RadioButtonController>();
@@ -162,7 +162,7 @@ namespace CaltaDex.UI
             Init_FilePanel(1);
             // Only the controller of the tab that opened the screen refreshes its new-file icon
             // here.
-            saveloadController[gameType].UpdateNewIcon();
+            saveloadController[tabIndex].UpdateNewIcon();
 
             // pageView must exist before Init_PageButton, and Init_PageButton must run before
             // Init_PageView, which reads pageView[index]. Each step runs for index 0 and then 1,
@@ -249,8 +249,8 @@ namespace CaltaDex.UI
                     // Every file panel must have ForePanel with DeleteIcon, DataChangeIcon and
                     // DataLockIcon children, or Find returns null and this throws.
                     RepeatButtonController deleteButton = saveloadController[index].GetFilePanelViewList()[j].FilePanelList[i].transform.Find("ForePanel").Find("DeleteIcon").GetComponent<RepeatButtonController>();
-                    string DeleteText = GameManager.Instance.AdvSystemCore.DatabaseHolder.GetUigis("sl_btn_trush").uigishelptext;
-                    systemCommonUI.HelpWindow.SetEnterShowText(DeleteText, deleteButton);
+                    string deleteText = GameManager.Instance.AdvSystemCore.DatabaseHolder.GetUigis("sl_btn_trush").uigishelptext;
+                    systemCommonUI.HelpWindow.SetEnterShowText(deleteText, deleteButton);
 
                     RepeatButtonController dataChangeButton = saveloadController[index].GetFilePanelViewList()[j].FilePanelList[i].transform.Find("ForePanel").Find("DataChangeIcon").GetComponent<RepeatButtonController>();
                     string dataChangeText = GameManager.Instance.AdvSystemCore.DatabaseHolder.GetUigis("sl_btn_move").uigishelptext;
@@ -347,13 +347,13 @@ namespace CaltaDex.UI
                     {
                         if (!StatusManager.isGameDisplay)
                         {
-                            GameObject data = GameObject.Find("AdventureSceneController");
-                            if (data == null)
+                            GameObject adventureScene = GameObject.Find("AdventureSceneController");
+                            if (adventureScene == null)
                             {
                                 return;
                             }
-                            Transform dataTransform = data.transform.Find("MessageWindowObject").Find("UIObject");
-                            dataTransform.gameObject.SetActive(true);
+                            Transform uiObject = adventureScene.transform.Find("MessageWindowObject").Find("UIObject");
+                            uiObject.gameObject.SetActive(true);
                         }
                         else
                         {
@@ -397,11 +397,11 @@ namespace CaltaDex.UI
         private void ButtonSelect(string buttonUigisStr)
         {
             DataBaseHolder dataBaseHolder = GameManager.Instance.AdvSystemCore.DatabaseHolder;
-            UiDataSourse saveButtonUigis = dataBaseHolder.GetUigis(buttonUigisStr);
-            systemCommonUI.HelpWindow.helpWindowText.SetText(saveButtonUigis.uigishelptext);
+            UiDataSourse buttonUigis = dataBaseHolder.GetUigis(buttonUigisStr);
+            systemCommonUI.HelpWindow.helpWindowText.SetText(buttonUigis.uigishelptext);
             // The cursor sound comes from the same database entry as the help text, so one key
             // drives both.
-            SingletonMonoBehaviour<AudioManager>.Instance.TestSysSeSetUp(saveButtonUigis.uigissndcursorfilename);
+            SingletonMonoBehaviour<AudioManager>.Instance.TestSysSeSetUp(buttonUigis.uigissndcursorfilename);
             SingletonMonoBehaviour<AudioManager>.Instance.PlaySysSE();
         }
 
@@ -411,8 +411,8 @@ namespace CaltaDex.UI
         private void ButtonClick(string buttonUigisStr)
         {
             DataBaseHolder dataBaseHolder = GameManager.Instance.AdvSystemCore.DatabaseHolder;
-            UiDataSourse saveButtonUigis = dataBaseHolder.GetUigis(buttonUigisStr);
-            SingletonMonoBehaviour<AudioManager>.Instance.TestSysSeSetUp(saveButtonUigis.uigissndclickfileName);
+            UiDataSourse buttonUigis = dataBaseHolder.GetUigis(buttonUigisStr);
+            SingletonMonoBehaviour<AudioManager>.Instance.TestSysSeSetUp(buttonUigis.uigissndclickfileName);
             SingletonMonoBehaviour<AudioManager>.Instance.PlaySysSE();
         }
 
@@ -432,24 +432,24 @@ namespace CaltaDex.UI
             DataBaseHolder dataBaseHolder = GameManager.Instance.AdvSystemCore.DatabaseHolder;
             if (max != buttonIndex)
             {
-                UiDataSourse saveButtonUigis = dataBaseHolder.GetUigis("sl_btn_pageno" + buttonIndex);
+                UiDataSourse buttonUigis = dataBaseHolder.GetUigis("sl_btn_pageno" + buttonIndex);
                 // While a fade is running this returns before both the sound and ChangePage, so
                 // the page does not change either.
                 if (SingletonMonoBehaviour<SceneManager>.Instance.IsFading)
                 {
                     return;
                 }
-                SingletonMonoBehaviour<AudioManager>.Instance.TestSysSeSetUp(saveButtonUigis.uigissndclickfileName);
+                SingletonMonoBehaviour<AudioManager>.Instance.TestSysSeSetUp(buttonUigis.uigissndclickfileName);
                 SingletonMonoBehaviour<AudioManager>.Instance.PlaySysSE();
             }
             else
             {
-                UiDataSourse saveButtonUigis = dataBaseHolder.GetUigis("sl_btn_quick");
+                UiDataSourse buttonUigis = dataBaseHolder.GetUigis("sl_btn_quick");
                 if (SingletonMonoBehaviour<SceneManager>.Instance.IsFading)
                 {
                     return;
                 }
-                SingletonMonoBehaviour<AudioManager>.Instance.TestSysSeSetUp(saveButtonUigis.uigissndclickfileName);
+                SingletonMonoBehaviour<AudioManager>.Instance.TestSysSeSetUp(buttonUigis.uigissndclickfileName);
                 SingletonMonoBehaviour<AudioManager>.Instance.PlaySysSE();
             }
 
